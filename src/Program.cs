@@ -48,7 +48,7 @@ namespace EndWeekAnyWeekday
 			Environment.Exit(ERROR_SUCCESS);
 		}
 
-		// Begin WeekEndAsOfDate_E9:
+		// Begin WeekEndAsOfDate:
 		/// <summary>
 		/// Returns the end of the week for the given date.
 		/// If given date is the end of the week, return the date provided.
@@ -103,7 +103,6 @@ namespace EndWeekAnyWeekday
 				intForward -= 7;															// Back up one full week
 
 			return dtmLastDayOfWeek.AddDays(intForward);									// Move to the end-of-week we want by the number of days calculated above
-			// End WeekEndAsOfDate_E9:
 		}
 		// End WeekEndAsOfDate:
 	}
