@@ -70,7 +70,7 @@ namespace EndWeekAnyWeekday
 			//	Set working date to the first day of the week, preparatory to moving toward
 			//	the reporting end weekday
 
-			DateTime dtmFirstDayOfWeek = pdtmWorkDay.AddDays(-(int)pdtmWorkDay.DayOfWeek);	// Subtract days since at the start of the week
+			DateTime dtmFirstDayOfWeek = pdtmWorkDay.AddDays(-(int)enmDayOfDate);			// Subtract days since at the start of the week
 			// This is the Sunday after the work date, so it is 1 to 7 days later. The time of day
 			// carries through to every returned value.
 			DateTime dtmLastDayOfWeek = dtmFirstDayOfWeek.AddDays(7);						// Advance to "Artificial Saturday" so we can back out if required
@@ -99,7 +99,7 @@ namespace EndWeekAnyWeekday
 			// The result is always the first target weekday on or after the work date, 1 to 6 days
 			// later. Example: Wednesday (3) with Friday (5) gives next Sunday + 5 - 7, two days
 			// ahead. Wednesday with Monday (1) gives next Sunday + 1, five days ahead.
-			if ((int)penmLastDayOfReportingWeek > (int)enmDayOfDate)						// Day we want still ahead in the current week?
+			if (penmLastDayOfReportingWeek > enmDayOfDate)									// Day we want still ahead in the current week?
 				intForward -= 7;															// Back up one full week
 
 			return dtmLastDayOfWeek.AddDays(intForward);									// Move to the end-of-week we want by the number of days calculated above
