@@ -27,7 +27,7 @@ namespace EndWeekAnyWeekday
 			// The offsets run from -8 to +8, which covers every weekday at least twice.
 			for (int intOffsetForToday = -8; intOffsetForToday < 9; intOffsetForToday++)
 			{
-				DateTime dtmDateOfInterest = DateTime.Now.AddDays(intOffsetForToday);
+				DateTime dtmDateOfInterest = dtmNow.AddDays(intOffsetForToday);
 
 				// The counter runs 0 to 6, matching the DayOfWeek values Sunday through Saturday,
 				// so every end weekday is tried.
