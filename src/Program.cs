@@ -65,7 +65,7 @@ namespace EndWeekAnyWeekday
 			// The equal case must be caught here. Otherwise the code below would return the same
 			// weekday a full week later.
 			if (enmDayOfDate == penmLastDayOfReportingWeek)
-				return pdtmWorkDay;															// Return the works date if the worke date is also the last day of the reporting week
+				return pdtmWorkDay;															// Return the work date if the work date is also the last day of the reporting week
 
 			//	Set working date to the first day of the week, preparatory to moving toward
 			//	the reporting end weekday
